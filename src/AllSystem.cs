@@ -58,9 +58,7 @@ public class AllSystem : MonoBehaviour
                 P_ren.transform.localScale = Vector3.zero;
                 m_biao.SetActive(true);
                 m_ren.SetActive(false);
-                // Re-raising the flag makes the label branch run again every frame until
-                // ChangeType passes another value; other values just clear the flag.
-                isBiao = true;
+                isBiao = false;
             }
         }
         if (isChange)

@@ -245,22 +245,18 @@ public class SDK
             _LoadOver();
         }
     }
-    /// <summary>
-    /// Does nothing on any platform: the guard body is empty and _ReadOne is never called.
-    /// </summary>
-    public static void OneLoad()
+    public static void OneLoad() //读取第一个
     {
         if (Application.platform != RuntimePlatform.OSXEditor)
         {
+            _ReadOne();
         }
     }
-    /// <summary>
-    /// Also does nothing on any platform; the string is ignored and _AllCount is never called.
-    /// </summary>
-    public static void BiaoQianShuLiang(string str)
+    public static void BiaoQianShuLiang(string str) //读取总数
     {
         if (Application.platform != RuntimePlatform.OSXEditor)
         {
+            _AllCount(str);
         }
     }
     /// <summary>
