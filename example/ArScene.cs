@@ -102,8 +102,7 @@ public static class ArScene
         GameObject label = Make("Label", post, new Vector3(0, 0.7f, 0));
         label.AddComponent<TextMesh>();
         label.AddComponent<LOOKto>();
-        post.AddComponent<V2Type>().m_Pic = Make("Picture", post);
-        post.GetComponent<V2Type>().m_Pic.AddComponent<Renderer>();
+        post.AddComponent<V2Type>().m_Pic = Picture(post);
         return post;
     }
 
@@ -116,8 +115,14 @@ public static class ArScene
         info.m_name.AddComponent<TextMesh>();
         info.m_W = Make("W", avatar);
         info.m_M = Make("M", avatar);
-        info.m_Pic = Make("Picture", avatar);
-        info.m_Pic.AddComponent<Renderer>();
+        info.m_Pic = Picture(avatar);
         return avatar;
+    }
+
+    static GameObject Picture(GameObject parent)
+    {
+        GameObject picture = Make("Picture", parent);
+        picture.AddComponent<Renderer>();
+        return picture;
     }
 }

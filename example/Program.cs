@@ -45,12 +45,13 @@ public static class Program
         }
         int dot = line.IndexOf('.');
         if (dot < 0) { Console.WriteLine("unknown: " + line); return; }
+        string name = line.Substring(0, dot);
         string[] call = line.Substring(dot + 1).Split(' ', 2);
         string arg = call.Length > 1 ? call[1] : string.Empty;
-        GameObject target = GameObject.Find(line.Substring(0, dot));
+        GameObject target = GameObject.Find(name);
         if (target != null) { target.SendMessage(call[0], arg); return; }
         // No object by that name: a public static method of that script class, as the SDK calls.
-        MethodInfo method = typeof(OverAll).Assembly.GetType(line.Substring(0, dot))?.GetMethod(call[0], BindingFlags.Public | BindingFlags.Static);
+        MethodInfo method = typeof(OverAll).Assembly.GetType(name)?.GetMethod(call[0], BindingFlags.Public | BindingFlags.Static);
         if (method == null) Console.WriteLine("no object or class for: " + line);
         else method.Invoke(null, method.GetParameters().Length == 0 ? null : new object[] { arg });
     }

@@ -139,7 +139,7 @@ namespace UnityEngine
                 Vector3 oc = g.transform.position - origin;
                 float t = Vector3.Dot(oc, d), h = oc.sqrMagnitude - t * t;
                 if (r == 0 || h > r * r) continue;
-                float far = t + MathF.Sqrt(r * r - h), near = Math.Max(0, t - MathF.Sqrt(r * r - h));
+                float half = MathF.Sqrt(r * r - h), far = t + half, near = Math.Max(0, t - half);
                 if (far < 0 || (hitInfo.transform != null && near >= hitInfo.distance)) continue;
                 hitInfo = new RaycastHit { transform = g.transform, distance = near };
             }

@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         static readonly List<Coroutine> routines = new List<Coroutine>();
-        internal static int frame;
+        static int frame;
 
         public static IReadOnlyList<GameObject> Objects => objects;
 
@@ -49,6 +49,7 @@ namespace UnityEngine
                 MethodInfo start = b.GetType().GetMethod("Start", Members, Type.EmptyTypes);
                 if (start != null) Guard(() => { if (start.Invoke(b, null) is IEnumerator e) b.StartCoroutine(e); });
             }
+            // A Start may have turned objects off, so each Update checks again.
             foreach (MonoBehaviour b in live.Where(IsLive))
             {
                 MethodInfo update = b.GetType().GetMethod("Update", Members, Type.EmptyTypes);
@@ -64,8 +65,7 @@ namespace UnityEngine
             Input.up = false;
         }
 
-        static IEnumerable<MonoBehaviour> Live() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled);
+        static IEnumerable<MonoBehaviour> Live() => objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(IsLive);
 
         static bool IsLive(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
 
