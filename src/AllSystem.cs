@@ -35,9 +35,12 @@ public class AllSystem : MonoBehaviour
         if (isDelete)
         {
             // The clone is found by the name set above, so only one look camera can be addressed
-            // this way.
-            Destroy((GameObject.Find("LookCamera")).gameObject);
+            // this way; with none there is nothing to destroy.
             isDelete = false;
+            if (GameObject.Find("LookCamera") != null)
+            {
+                Destroy((GameObject.Find("LookCamera")).gameObject);
+            }
         }
         if (isBiao)
         {
@@ -71,8 +74,8 @@ public class AllSystem : MonoBehaviour
                 OverAll.isPeople = true;
                 B_biao.transform.localScale = Vector3.zero;
                 P_ren.transform.localScale = Vector3.one;
-                m_biao.SetActive(true);
-                m_ren.SetActive(false);
+                m_biao.SetActive(false);
+                m_ren.SetActive(true);
                 isPeople = true;
                 OverAll.WorldType = "people";
                 // Only the switch to the people view calls PeopleDown.
@@ -83,8 +86,8 @@ public class AllSystem : MonoBehaviour
                 OverAll.isPeople = false;
                 B_biao.transform.localScale = Vector3.one;
                 P_ren.transform.localScale = Vector3.zero;
-                m_biao.SetActive(false);
-                m_ren.SetActive(true);
+                m_biao.SetActive(true);
+                m_ren.SetActive(false);
                 isPeople = false;
                 OverAll.WorldType = "biaoqian";
             }
@@ -96,8 +99,7 @@ public class AllSystem : MonoBehaviour
     }
     public void CloseSui()
     {
-        // Destroys rather than hides, so OpenSui cannot show it again after this.
-        Destroy(m_sui);
+        m_sui.SetActive(false);
     }
     void Start()
     {

@@ -89,7 +89,7 @@ using System.Collections.Generic;
         o_people.transform.localScale = Vector3.zero;
         WWW www = new WWW(m_js);
         yield return www;
-        if (www.isDone)
+        if (www.error == null && www.isDone)
         {
             JsonData quadInfo = JsonMapper.ToObject(www.text);
 
@@ -136,7 +136,7 @@ using System.Collections.Generic;
           quadInfo["data"]["distance"].ToString(),
           quadInfo["data"]["user_img"].ToString(),
           quadInfo["data"]["sex"].ToString(),
-          quadInfo["data"]["azimuth"].ToString(),
+          quadInfo["data"]["mood_id"].ToString(),
           quadInfo["data"]["street_address"].ToString(),
           S_name
           ));
@@ -412,8 +412,8 @@ using System.Collections.Generic;
             }
 
 
-            // A reload only runs once the previous one has finished (isCanRest), so repeated
-            // RestUrl calls while loading are dropped.
+            // RestUrl forces isCanRest, so every reload runs; what the previous load still had
+            // pending is dropped through m_load.
             if (isRest)
             {
                 isRest = false;
@@ -435,7 +435,7 @@ using System.Collections.Generic;
                         transform.GetChild(i).gameObject.transform.localScale = Vector3.zero;
                     }
                     m_g.Clear();
-                    
+                    m_load++;
                     this.isCanRest = false;
                     // Load starts only after the list is cleared, so entries from the old set are
                     // never filtered.
@@ -495,10 +495,19 @@ using System.Collections.Generic;
 
     private string type_key;
 
+    // Counts reloads, so a load or placement started before the latest one can tell it is stale.
+    private int m_load;
+
     IEnumerator DuQutext()
     {
+        int load = m_load;
         WWW www = new WWW(m_url);
         yield return www;
+        // A later reload has taken over the children; this answer is dropped.
+        if (load != m_load)
+        {
+            yield break;
+        }
 
 
         // On a network error isCanRest goes back to true so a later RestUrl can retry; ReadCount
@@ -517,10 +526,14 @@ using System.Collections.Generic;
             // the whole set as loaded.
             ReadCount = jd["data"]["tag_list"].Count;
 
-            // An empty list never reaches AddRead, so the loading screen is closed here instead.
+            // An empty list never reaches AddRead, so the loading screen is closed and the set
+            // marked done here instead.
             if (ReadCount == 0)
             {
                 OverAll.jo.Call("surround_close_loading", String.Empty);
+                OverAll.isAllOver = true;
+                this.isCanRest = true;
+                OverAll.CanChangeType = true;
             }
             else
             {
@@ -731,12 +744,12 @@ using System.Collections.Generic;
     /// </summary>
     IEnumerator SetX(string _jd, string _jl, string id, string image, string contect, string type, string _long, string user_image, string _wmZhi, string _mood, string _dizhi, string _name)
     {
-        // ss keeps the raw distance, so a short distance gets radius 30 but its height and scale
-        // still come from the original value, e.g. 10 gives height 8.
+        // Distances under 20 are raised to 30 for radius, height and scale, as in BuidX.
         float ss = float.Parse(_jl);
         if (ss < 20)
         {
             _jl = "30";
+            ss = 30;
         }
 
         string m_jd = ((float.Parse(_jd) + 180) * 3.1415927f / 180).ToString();
@@ -790,8 +803,13 @@ using System.Collections.Generic;
         // negative X axis: (0 + 180) * pi / 180 = pi.
         string m_jd = ((float.Parse(_jd) + 180) * 3.1415927f / 180).ToString();
 
-       
+        int load = m_load;
         yield return new WaitForSeconds(_time * 0.1f);
+        // A reload while this post waited has reset the children for a new set.
+        if (load != m_load)
+        {
+            yield break;
+        }
 
         this.transform.GetChild(i).gameObject.GetComponent<MoveOnOff>().SetLong(float.Parse(_jl));
 

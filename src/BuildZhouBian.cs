@@ -155,7 +155,7 @@ public class BuildZhouBian : MonoBehaviour {
 		o_people.transform.localScale=Vector3.zero;
 		WWW www = new WWW (m_js);
 		yield return www;
-		if (www.isDone)
+		if (www.error == null && www.isDone)
 		{
 			JsonData quadInfo = JsonMapper.ToObject (www.text);
 			StartCoroutine(SetOtherQuad(
@@ -285,6 +285,7 @@ public class BuildZhouBian : MonoBehaviour {
 			isRead=false;
 			//清楚之前的人物
 			m_tx.Clear();
+			m_load++;
 			for(int i=0;i<this.transform.childCount;i++)
 			{
 				this.transform.GetChild(i).gameObject.SetActive(true);
@@ -296,6 +297,9 @@ public class BuildZhouBian : MonoBehaviour {
 
 		
 	}
+
+	// Counts list reads, so a read or placement started before the latest one can tell it is stale.
+	int m_load;
 
 	public void ReadRoundUrl(string _url)
 	{
@@ -310,8 +314,14 @@ public class BuildZhouBian : MonoBehaviour {
 	/// </summary>
 	IEnumerator BuildAndRead()
 	{
+		int load=m_load;
 		WWW www = new WWW (m_url);
 		yield return www;
+		// A later read has taken over the children; this answer is dropped.
+		if(load!=m_load)
+		{
+			yield break;
+		}
 		if (www.error != null)
 		{
 			
@@ -344,8 +354,8 @@ public class BuildZhouBian : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Avatars appear i*0.1 s apart, e.g. the tenth after 1 s. Unlike SetOtherQuad, height uses the
-	/// raw distance: a distance of 10 gives radius 30 but height 8.
+	/// Avatars appear i*0.1 s apart, e.g. the tenth after 1 s. As in SetOtherQuad, distances under
+	/// 20 are raised to 30 for both radius and height.
 	/// </summary>
 	IEnumerator QuadInfo(int i,string _jd,string _jl,string id,string image,string _Wm,string _name)
 	{
@@ -353,12 +363,19 @@ public class BuildZhouBian : MonoBehaviour {
 		if(ss<20)
 		{
 			_jl="30";
+			ss=30;
 		}
 
 
 		string m_jd=(((float.Parse(_jd)+180)*3.1415926f)/180).ToString();
 		float m_juli=float.Parse(_jl);
+		int load=m_load;
 		yield return new WaitForSeconds(i*0.1f);
+		// A read while this avatar waited has reset the children for a new list.
+		if(load!=m_load)
+		{
+			yield break;
+		}
 		this.transform.GetChild(i).GetComponent<RoundPeopleReadInfo>().SetWM (_Wm,_jl,_name);
 		this.transform.GetChild(i).GetComponent<RoundPeopleReadInfo>().SetInfo(image,id);
 		this.transform.GetChild(i).GetComponent<RoundPeopleReadInfo>().ReadTouXiang ();

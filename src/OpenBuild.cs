@@ -23,12 +23,12 @@ public class OpenBuild : MonoBehaviour {
 		_isOpen=false;
 	}
 	/// <summary>
-	/// Each call toggles the animation between open and closed, but m_zd is activated on every
-	/// call, including the closing one.
+	/// Each call toggles the animation between open and closed; m_zd shows while open, as
+	/// CloseBuildeButton hides it.
 	/// </summary>
 	public void OpenBuildButton()
 	{
-		m_zd.SetActive(true);
+		m_zd.SetActive(_isOpen==false);
 		if(_isOpen==false)
 		{
 			GetComponentInChildren<Animator>().SetBool("IsClose",false);

@@ -24,7 +24,7 @@ public class ReadNetPicture : MonoBehaviour
     {
         WWW www = new WWW(_url);
         yield return www;
-        if (www.isDone)
+        if (www.error == null && www.isDone)
         {
             GetComponent<RawImage>().texture = www.texture;
         }

@@ -15,8 +15,8 @@ public class PeopleTests : SceneTest
         Assert.Equal("Ling", Avatar(0).GetComponentInChildren<TextMesh>().text);
         Assert.True(Avatar(0).GetChild(1).gameObject.activeSelf);
         Assert.False(Avatar(1).GetChild(1).gameObject.activeSelf);
-        // Under 20 the radius is 30 but the height follows the raw distance.
-        Near(new Vector3(-15, 8, 25.98f), Avatar(5).localPosition);
+        // Under 20 both radius and height are raised to 30.
+        Near(new Vector3(-15, 24, 25.98f), Avatar(5).localPosition);
         Assert.Equal(Vector3.zero, Avatar(6).localScale);
     }
 

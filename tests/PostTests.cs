@@ -30,8 +30,8 @@ public class PostTests : SceneTest
         Assert.InRange(high, 6.08f, 174.48f);
         Near(new Vector3(0, high, 300), Find("Xin3").transform.localPosition);
         Run("BiaoQian.BiaoQianChange " + Write(Read("tag.json").Replace("\"150\"", "\"10\"").Replace("\"90\"", "\"0\"")), "wait 0.2");
-        // The focused post keeps the raw distance for its height: radius 30, height 8.
-        Near(new Vector3(-30, 8, 0), Find("OtherBiaoQian").transform.localPosition);
+        // The focused post is raised to 30 as well.
+        Near(new Vector3(-30, 24, 0), Find("OtherBiaoQian").transform.localPosition);
     }
 
     [Fact]
@@ -64,12 +64,21 @@ public class PostTests : SceneTest
     {
         Run("BiaoQian.RestUrl " + Write("{\"data\":{\"tag_list\":[]}}"), "wait 0.2");
         Assert.Equal("surround_close_loading()", Calls.Single());
+        Assert.True(OverAll.isAllOver && OverAll.CanChangeType);
         Run("BiaoQian.RestUrl " + Url("missing.json"), "wait 0.5");
         Assert.False(OverAll.CanChangeType);
         Assert.Equal(Vector3.zero, Find("Post0").transform.localScale);
         LoadPosts();
         Assert.Equal("Xin0", Find("BiaoQian").transform.GetChild(0).name);
         Assert.True(OverAll.isAllOver && OverAll.CanChangeType);
+    }
+
+    [Fact]
+    public void A_reload_drops_the_placements_the_previous_load_still_had_pending()
+    {
+        Run("BiaoQian.RestUrl " + Url("tags.json"), "wait 0.3", "BiaoQian.RestUrl " + Write("{\"data\":{\"tag_list\":[]}}"), "wait 1");
+        Assert.Equal("Post7", Find("BiaoQian").transform.GetChild(7).name);
+        Assert.Equal(Vector3.zero, Find("BiaoQian").transform.GetChild(7).localScale);
     }
 
     [Fact]

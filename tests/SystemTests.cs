@@ -12,6 +12,7 @@ public class SystemTests : SceneTest
     {
         Run("AllSystem.ChangeType biaoqian", "wait 1", "AllSystem.ChangeNeiBu", "wait 1");
         Assert.Equal(Vector3.one, Find("PeopleAll").transform.localScale);
+        Assert.True(Find("RenUI").activeSelf && !Find("BiaoUI").activeSelf);
         Assert.Equal(Vector3.zero, Find("BiaoQian").transform.localScale);
         Assert.True(OverAll.isPeople);
         Assert.Equal("people", OverAll.WorldType);
@@ -45,10 +46,15 @@ public class SystemTests : SceneTest
         Assert.Single(Engine.Objects, o => o.name == "LookCamera");
         Run("AllSystem.DeleteCamera", "wait 0.1");
         Assert.DoesNotContain(Engine.Objects, o => o.name == "LookCamera");
+        // Deleting with no look camera leaves the next one in place.
+        Run("AllSystem.DeleteCamera", "wait 0.1", "AllSystem.AddCamera", "wait 0.1");
+        Assert.Single(Engine.Objects, o => o.name == "LookCamera");
         Run("AllSystem.OpenSui");
         Assert.True(Find("Sui").activeSelf);
-        Run("AllSystem.CloseSui", "wait 0.1");
-        Assert.DoesNotContain(Engine.Objects, o => o.name == "Sui");
+        Run("AllSystem.CloseSui", "AllSystem.OpenSui");
+        Assert.True(Find("Sui").activeSelf);
+        Run("AllSystem.CloseSui");
+        Assert.False(Find("Sui").activeSelf);
         Run("AllSystem.OpenLu", "wait 0.1");
         Near(new Vector3(0, 1, 1.3f), Find("Lu").transform.localPosition);
         Assert.True(Find("Lu").transform.forward.z > 0.5f);

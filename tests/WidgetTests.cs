@@ -12,7 +12,7 @@ public class WidgetTests : SceneTest
         Run("BuildButton.OpenBuildButton");
         Assert.True(Find("ZD").activeSelf && menu.GetBool("IsOpen") && !menu.GetBool("IsClose"));
         Run("BuildButton.OpenBuildButton");
-        Assert.True(Find("ZD").activeSelf && menu.GetBool("IsClose") && !menu.GetBool("IsOpen"));
+        Assert.True(!Find("ZD").activeSelf && menu.GetBool("IsClose") && !menu.GetBool("IsOpen"));
         Run("BuildButton.OpenBuildButton", "BuildButton.CloseBuildeButton");
         Assert.True(!Find("ZD").activeSelf && menu.GetBool("IsClose"));
     }
