@@ -37,9 +37,10 @@ public class AllSystem : MonoBehaviour
             // The clone is found by the name set above, so only one look camera can be addressed
             // this way; with none there is nothing to destroy.
             isDelete = false;
-            if (GameObject.Find("LookCamera") != null)
+            GameObject m_look = GameObject.Find("LookCamera");
+            if (m_look != null)
             {
-                Destroy((GameObject.Find("LookCamera")).gameObject);
+                Destroy(m_look);
             }
         }
         if (isBiao)
