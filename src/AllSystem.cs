@@ -28,7 +28,7 @@ public class AllSystem : MonoBehaviour
     {
         if (isAdd)
         {
-            GameObject m_look = (GameObject)Instantiate((GameObject)m_ca);
+            GameObject m_look = Instantiate(m_ca);
             m_look.name = "LookCamera";
             isAdd = false;
         }
@@ -53,7 +53,6 @@ public class AllSystem : MonoBehaviour
                 P_ren.transform.localScale = Vector3.one;
                 m_biao.SetActive(false);
                 m_ren.SetActive(true);
-                isBiao = false;
             }
             else if (m_type == "biaoqian")
             {
@@ -62,7 +61,6 @@ public class AllSystem : MonoBehaviour
                 P_ren.transform.localScale = Vector3.zero;
                 m_biao.SetActive(true);
                 m_ren.SetActive(false);
-                isBiao = false;
             }
         }
         if (isChange)

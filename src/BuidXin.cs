@@ -752,7 +752,7 @@ using System.Collections.Generic;
             ss = 30;
         }
 
-        string m_jd = ((float.Parse(_jd) + 180) * 3.1415927f / 180).ToString();
+        string m_jd = ((float.Parse(_jd) + 180) * Mathf.PI / 180).ToString();
 
         o_people.gameObject.GetComponent<MoveOnOff>().SetLong(float.Parse(_jl));
             
@@ -801,7 +801,7 @@ using System.Collections.Generic;
         }
         // Bearing in degrees turned to radians with a half turn added, so bearing 0 lands on the
         // negative X axis: (0 + 180) * pi / 180 = pi.
-        string m_jd = ((float.Parse(_jd) + 180) * 3.1415927f / 180).ToString();
+        string m_jd = ((float.Parse(_jd) + 180) * Mathf.PI / 180).ToString();
 
         int load = m_load;
         yield return new WaitForSeconds(_time * 0.1f);
@@ -884,6 +884,4 @@ using System.Collections.Generic;
     }
 
     private bool isBiaoQianHuanYuan;
-
-    static Dictionary<string, int> an;
 }

@@ -192,7 +192,7 @@ public class BuildZhouBian : MonoBehaviour {
 					}else
 					{
 						m_tx[i].GetComponent<RoundPeopleReadInfo>().CloseButton();
-						m_tx[i].transform.localScale=new Vector3(0,0,0);
+						m_tx[i].transform.localScale=Vector3.zero;
 					}
 				}
 			}else if(m_sex==0)
@@ -208,7 +208,7 @@ public class BuildZhouBian : MonoBehaviour {
 					}else
 					{
 						m_tx[i].GetComponent<RoundPeopleReadInfo>().CloseButton();
-						m_tx[i].transform.localScale=new Vector3(0,0,0);
+						m_tx[i].transform.localScale=Vector3.zero;
 					}
 				}
 			}else

@@ -77,7 +77,7 @@ public class MoveOnOff : MonoBehaviour {
 		{
 			if(m_Long>this.transform.parent.GetComponent<BuidXin>().GetValu()*1000||isSmall)
 			{
-				this.transform.localScale=new Vector3(0,0,0);
+				this.transform.localScale=Vector3.zero;
 				
 			}else if(m_Long<this.transform.parent.GetComponent<BuidXin>().GetValu()*1000)
 			{

@@ -16,7 +16,7 @@ public class OverAll : MonoBehaviour
 
     public static bool AllRun = true;
     public static bool DMisOpen = true;
-    public static string WorldType = "" + "biaoqian";
+    public static string WorldType = "biaoqian";
     public static float DMSpeed = 10;
 
     public static AndroidJavaClass jc;

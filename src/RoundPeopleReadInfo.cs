@@ -60,7 +60,7 @@ public class RoundPeopleReadInfo : MonoBehaviour
         // needs a BuildZhouBian on the parent.
         if (this.name != "otherpeople" && m_juli > transform.parent.GetComponent<BuildZhouBian>().GetValu() * 1000 && isXiaoShi && !isClose)
         {
-            transform.localScale = new Vector3(0f, 0f, 0f);
+            transform.localScale = Vector3.zero;
         }
         else if (this.name != "otherpeople" && m_juli < transform.parent.GetComponent<BuildZhouBian>().GetValu() * 1000 && !isXiaoShi && !isClose)
         {

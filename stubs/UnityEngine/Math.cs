@@ -112,6 +112,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = MathF.PI;
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
     }
