@@ -93,23 +93,23 @@ using System.Collections.Generic;
         {
             JsonData quadInfo = JsonMapper.ToObject(www.text);
 
-            string kk;
+            string m_image;
 
             // Same choice of media key for music as in the list load.
             if (quadInfo["data"]["type"].ToString() == "music")
             {
                 if (quadInfo["data"]["qiniu_key"].ToString() != string.Empty)
                 {
-                    kk = quadInfo["data"]["qiniu_album_pic"].ToString();
+                    m_image = quadInfo["data"]["qiniu_album_pic"].ToString();
                 }
                 else
                 {
-                    kk = quadInfo["data"]["qiniu_key"].ToString();
+                    m_image = quadInfo["data"]["qiniu_key"].ToString();
                 }
             }
             else
             {
-                kk = quadInfo["data"]["qiniu_key"].ToString();
+                m_image = quadInfo["data"]["qiniu_key"].ToString();
             }
 
 
@@ -130,7 +130,7 @@ using System.Collections.Generic;
           SetX(quadInfo["data"]["azimuth"].ToString(),
           quadInfo["data"]["distance"].ToString(),
           quadInfo["data"]["user_id"].ToString(),
-          kk,
+          m_image,
           quadInfo["data"]["content"].ToString(),
           quadInfo["data"]["type"].ToString(),
           quadInfo["data"]["distance"].ToString(),

@@ -16,13 +16,13 @@ public class ForAndoridMassage : MonoBehaviour {
 	/// <summary>
 	/// One flag per button, so repeated taps within 0.35 s start only one host call.
 	/// </summary>
-	bool is1,is2,is3,is4,is5,is6,is7,is8;
+	bool isShaiXuan,isBack,isLieBiao,isDanMu,isZhaoPian,isPaiShe,isLuXiang,isYinYue;
 	public void ShaiXuanPassd()
 	{
-		if(is1==false)
+		if(isShaiXuan==false)
 		{
-			is1=true;
-			StartCoroutine(s1());
+			isShaiXuan=true;
+			StartCoroutine(ShaiXuanLater());
 		}
 
 	}
@@ -30,42 +30,42 @@ public class ForAndoridMassage : MonoBehaviour {
 	/// The flag is cleared before the host call, so a new tap is accepted as soon as the delay
 	/// ends.
 	/// </summary>
-	IEnumerator s1()
+	IEnumerator ShaiXuanLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is1=false;
+		isShaiXuan=false;
 		OverAll.jo.Call("OpenShaiXuan",OverAll.WorldType);
 		yield return null;
 	}
 
 	public void BackPassd()
 	{
-		if(is2==false)
+		if(isBack==false)
 		{
-			is2=true;
-			StartCoroutine(s2());
+			isBack=true;
+			StartCoroutine(BackLater());
 		}
 	}
-	IEnumerator s2()
+	IEnumerator BackLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is2=false;
+		isBack=false;
 		OverAll.jo.Call("ReturnBack","");
 		yield return null;
 	}
 
 	public void LieBiaoPassd()
 	{
-		if(is3==false)
+		if(isLieBiao==false)
 		{
-			is3=true;
-			StartCoroutine(s3());
+			isLieBiao=true;
+			StartCoroutine(LieBiaoLater());
 		}
 	}
-	IEnumerator s3()
+	IEnumerator LieBiaoLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is3=false;
+		isLieBiao=false;
 		// The host method depends on the mode: LieBiaoChange for posts, PeopleLieBiao for people.
 		if(!OverAll.isPeople)
 		{
@@ -80,64 +80,64 @@ public class ForAndoridMassage : MonoBehaviour {
 
 	public void DanMuPassd()
 	{
-		if(is4==false)
+		if(isDanMu==false)
 		{
-			is4=true;
-			StartCoroutine(s4());
+			isDanMu=true;
+			StartCoroutine(DanMuLater());
 		}
 	}
-	IEnumerator s4()
+	IEnumerator DanMuLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is4=false;
+		isDanMu=false;
 		OverAll.jo.Call("DanMuFaBu","");
 		yield return null;
 	}
 
 	public void ZhaoPianPassd()
 	{
-		if(is5==false)
+		if(isZhaoPian==false)
 		{
-			is5=true;
-			StartCoroutine(s5());
+			isZhaoPian=true;
+			StartCoroutine(ZhaoPianLater());
 		}
 	}
-	IEnumerator s5()
+	IEnumerator ZhaoPianLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is5=false;
+		isZhaoPian=false;
 		OverAll.jo.Call("ZhaoPianFaBu","");
 		yield return null;
 	}
 
 	public void PaiShePassd()
 	{
-		if(is6==false)
+		if(isPaiShe==false)
 		{
-			is6=true;
-			StartCoroutine(s6());
+			isPaiShe=true;
+			StartCoroutine(PaiSheLater());
 		}
 	}
-	IEnumerator s6()
+	IEnumerator PaiSheLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is6=false;
+		isPaiShe=false;
 		OverAll.jo.Call("PaiZhaoFaBu","");
 		yield return null; 
 	}
 
 	public void LuXiangPassd()
 	{
-		if(is7==false)
+		if(isLuXiang==false)
 		{
-			is7=true;
-			StartCoroutine(s7());
+			isLuXiang=true;
+			StartCoroutine(LuXiangLater());
 		}
 	}
-	IEnumerator s7()
+	IEnumerator LuXiangLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is7=false;
+		isLuXiang=false;
 		OverAll.jo.Call("LuXiangFaBu","");
 		yield return null;
 	}
@@ -145,16 +145,16 @@ public class ForAndoridMassage : MonoBehaviour {
 
 	public void YinYuePassd()
 	{
-		if(is8==false)
+		if(isYinYue==false)
 		{
-			is8=true;
-			StartCoroutine(s8());
+			isYinYue=true;
+			StartCoroutine(YinYueLater());
 		}
 	}
-	IEnumerator s8()
+	IEnumerator YinYueLater()
 	{
 		yield return new WaitForSeconds(0.35f);
-		is8=false;
+		isYinYue=false;
 		OverAll.jo.Call("YinYueFaBu","");
 		yield return null;
 	}
